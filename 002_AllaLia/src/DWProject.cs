@@ -5,6 +5,7 @@ using System.IO;
 using System.Text;
 using LanmeVo.RalriZaUtils;
 using LanmeVo.i18n;
+using L = LanmeVo.i18n.LanguageFacade;
 
 namespace AllaLia
 {

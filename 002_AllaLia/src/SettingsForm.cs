@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using LanmeVo.i18n;
+using L = LanmeVo.i18n.LanguageFacade;
 using LanmeVo.RalriZaUtils;
 
 namespace AllaLia
