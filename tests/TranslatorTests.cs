@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.ComponentModel.Design;
+using System.Drawing.Design;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -100,6 +102,18 @@ namespace AllaLia.Tests
 
             Translator.Save();
             Assert.Contains("BaseString=\"Unseen\"", File.ReadAllText(Translator.FileName));
+        }
+
+        [Fact]
+        public void TranslatorDroppedOnADesignedFormTakesItAsParent()
+        {
+            using (DesignSurface Surface = new DesignSurface(typeof(Form)))
+            {
+                IDesignerHost Host = (IDesignerHost)Surface.GetService(typeof(IDesignerHost));
+                RalriZaFormTranslator Translator = (RalriZaFormTranslator)new ToolboxItem(typeof(RalriZaFormTranslator))
+                    .CreateComponents(Host, new Hashtable())[0];
+                Assert.Same(Host.RootComponent, Translator.ParentControl);
+            }
         }
 
         [Fact]
