@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Windows.Forms;
 using LanmeVo.i18n;
 using Xunit;
@@ -143,6 +146,53 @@ namespace AllaLia.Tests
             Assert.Equal(3, Project.Files.Count);
             Assert.True(Project.CreateTimedMirror());
             Assert.Empty(MirroredFiles());
+        }
+
+        /// <summary>
+        /// The address of a Unix socket file, which can't be copied
+        /// </summary>
+        private class UnixSocketPath : EndPoint
+        {
+            private readonly byte[] FPath;
+
+            public UnixSocketPath(string aPath)
+            {
+                FPath = Encoding.UTF8.GetBytes(aPath);
+            }
+
+            public override AddressFamily AddressFamily
+            {
+                get { return AddressFamily.Unix; }
+            }
+
+            public override SocketAddress Serialize()
+            {
+                SocketAddress Address = new SocketAddress(AddressFamily.Unix, 2 + FPath.Length + 1);
+                for (int i = 0; i < FPath.Length; i++)
+                    Address[2 + i] = FPath[i];
+                return Address;
+            }
+        }
+
+        [Fact]
+        public void FailedSubfolderFailsTheMirrorAndKeepsTheSnapshot()
+        {
+            string Changed = WriteFile("changed.txt", "1");
+            DWProject Project = NewProject();
+            Project.Capture();
+            File.SetLastWriteTime(Changed, DateTime.Now.AddSeconds(5));
+            Directory.CreateDirectory(Path.Combine(FWatch, "sub"));
+            using (Socket Socket = new Socket(AddressFamily.Unix, SocketType.Stream, ProtocolType.Unspecified))
+            {
+                Socket.Bind(new UnixSocketPath(Path.Combine(Path.Combine(FWatch, "sub"), "sock")));
+                bool Made = true;
+                Assert.Equal(1, CountBoxes(() => Made = Project.CreateTimedMirror()));
+                Assert.False(Made);
+
+                DateTime LastCapture = Project.LastCapture;
+                Assert.Equal(1, CountBoxes(Project.CreateTimedMirrorAndRecapture));
+                Assert.Equal(LastCapture, Project.LastCapture);
+            }
         }
 
         [Fact]

@@ -320,7 +320,7 @@ namespace AllaLia
                 {
                     if (CheckExclusions(dirs[i]))
                     {
-                        CreateDirectoryMirror(dirs[i]);
+                        if (!CreateDirectoryMirror(dirs[i])) return false;
                     }
                 }
 
