@@ -242,16 +242,25 @@ namespace AllaLia.Tests
             Assert.Equal(aStored, Settings.Language);
         }
 
-        [Fact]
-        public void MainFormStartsWithTheStoredLanguageAndLastProject()
+        /// <summary>
+        /// Captures a new project of one file and stores it as the last project, with aLanguage
+        /// </summary>
+        private DWProject CaptureLastProject(string aLanguage)
         {
             WriteFile("keep.txt", "1");
             DWProject Project = NewProject();
             Project.Capture();
             DCWApplicationSettings Settings = new DCWApplicationSettings();
             Settings.LastProject = Project.FileName;
-            Settings.Language = "RU";
+            Settings.Language = aLanguage;
             Settings.Save();
+            return Project;
+        }
+
+        [Fact]
+        public void MainFormStartsWithTheStoredLanguageAndLastProject()
+        {
+            DWProject Project = CaptureLastProject("RU");
 
             using (MainForm Form = new MainForm())
             {
@@ -260,6 +269,21 @@ namespace AllaLia.Tests
                 Assert.Equal(Project.WatchDirectory, Form.Controls.Find("tbWatchDirectory", true)[0].Text);
                 Assert.Equal("1", Form.Controls.Find("lFiles", true)[0].Text);
                 Form.Close();
+            }
+        }
+
+        [Fact]
+        public void BlankWatchFolderFieldKeepsTheProjectsFolder()
+        {
+            DWProject Project = CaptureLastProject("");
+            using (MainForm Form = new MainForm())
+            {
+                Form.Show();
+                Control Field = Form.Controls.Find("tbWatchDirectory", true)[0];
+                Field.Text = " ";
+                CountBoxes(((Button)Form.Controls.Find("bCreateMirror", true)[0]).PerformClick);
+                Assert.Equal(Project.WatchDirectory, Field.Text);
+                CountBoxes(Form.Close);
             }
         }
     }

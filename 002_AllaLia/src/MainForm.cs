@@ -40,13 +40,16 @@ namespace AllaLia
         #region Project and fields
 
         /// <summary>
-        /// Puts the field values into the project's properties
+        /// Puts the field values into the project's properties; a blank folder field keeps the
+        /// project's folder.
         /// </summary>
         private void FormToProject()
         {
             FProject.ProjectName = tbProjectName.Text;
-            FProject.WatchDirectory = tbWatchDirectory.Text;
-            FProject.MirrorDirectory = tbMirrorDirectory.Text;
+            if (tbWatchDirectory.Text.Trim() != "")
+                FProject.WatchDirectory = tbWatchDirectory.Text;
+            if (tbMirrorDirectory.Text.Trim() != "")
+                FProject.MirrorDirectory = tbMirrorDirectory.Text;
             FProject.Exclusions = tbExclusions.Text;
             FProject.AutoSaveAfterCapture = cbAutoSaveAfterCapture.Checked;
         }
