@@ -196,6 +196,28 @@ namespace AllaLia.Tests
         }
 
         [Fact]
+        public void MirrorFolderThatCantBeEmptiedShowsTheErrorAndFailsTheMirror()
+        {
+            DWProject Project = NewProject();
+            Directory.CreateDirectory(FMirror);
+            string Stuck = Path.Combine(FMirror, "stuck.txt");
+            File.WriteAllText(Stuck, "1");
+            // An immutable file can't be deleted, as a file held open by another program can't be
+            // on Windows.
+            System.Diagnostics.Process.Start("chattr", "+i \"" + Stuck + "\"").WaitForExit();
+            try
+            {
+                bool Made = true;
+                Assert.Equal(1, CountBoxes(() => Made = Project.CreateTimedMirror()));
+                Assert.False(Made);
+            }
+            finally
+            {
+                System.Diagnostics.Process.Start("chattr", "-i \"" + Stuck + "\"").WaitForExit();
+            }
+        }
+
+        [Fact]
         public void CaptureOfAMissingFolderShowsTheErrorAndStillSetsLastCapture()
         {
             DWProject Project = NewProject();

@@ -46,8 +46,8 @@ namespace AllaLia
         {
             FIsSaved = false;
             FProjectName = L.Get("New Directory Watcher project");
-            FWatchDirectory = @"C:\Project";
-            FMirrorDirectory = @"C:\Temp\ForUpload";
+            FWatchDirectory = @"C:\Project\";
+            FMirrorDirectory = @"C:\Temp\ForUpload\";
             FExclusions = "";
             // Empty from the start so CheckExclusions can loop before any exclusions are set. The
             // field is assigned directly here, so no patterns are built.
@@ -289,6 +289,12 @@ namespace AllaLia
             catch (UnauthorizedAccessException)
             {
                 RalriZaDialogs.ShowError(L.Get("Access denied to directory '{0}'\nMirror was not created!"), FMirrorDirectory);
+                return false;
+            }
+            catch (IOException ex)
+            {
+                // A file in the mirror folder is in use, so the folder can't be emptied.
+                RalriZaDialogs.ShowError(L.Get("Error '{0}' occured during processing.\n\nMirror was not created successfully"), ex.Message);
                 return false;
             }
 
