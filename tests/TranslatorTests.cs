@@ -227,7 +227,7 @@ namespace AllaLia.Tests
             RalriZaLanguageStringEditor Editor = new RalriZaLanguageStringEditor();
             Assert.Equal("RU", Editor.EditValue(null, new EditorService("RU"), "EN-US"));
             Assert.Equal("EN-US", Editor.EditValue(null, new EditorService(), "EN-US"));
-            Assert.Null(Editor.EditValue(null, new ServiceContainer(), "EN-US"));
+            Assert.Equal("EN-US", Editor.EditValue(null, new ServiceContainer(), "EN-US"));
         }
 
         [Fact]
@@ -239,7 +239,7 @@ namespace AllaLia.Tests
             Assert.Equal("EN-US,DE", Editor.EditValue(null, Service, "EN-US,RU,DE"));
             Assert.Equal("EN-US,RU,DE", Service.FCheckedWhenShown);
             Assert.Equal("EN-US,RU", Editor.EditValue(null, new EditorService(), "EN-US,RU"));
-            Assert.Null(Editor.EditValue(null, new ServiceContainer(), "EN-US"));
+            Assert.Equal("EN-US", Editor.EditValue(null, new ServiceContainer(), "EN-US"));
         }
     }
 }

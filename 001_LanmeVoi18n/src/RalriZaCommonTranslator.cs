@@ -202,10 +202,9 @@ namespace LanmeVo.i18n
 
         private void ProcessExitEventHandler(object sender, EventArgs e)
         {
-            // Runs only in translator mode, and writes to DefaultFileName rather than this
-            // instance's FileName.
+            // Runs only in translator mode, and writes to this instance's FileName.
             if (FTranslatorMode)
-                RalriZaTranslatorCore.Save();
+                RalriZaTranslatorCore.Save(FileName);
         }
 
         public void Save()

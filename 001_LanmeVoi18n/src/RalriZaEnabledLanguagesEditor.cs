@@ -29,7 +29,7 @@ namespace LanmeVo.i18n
 
             if (frmsvr == null)
             {
-                return null;
+                return value;
             }
             System.Windows.Forms.CheckedListBox cb = new System.Windows.Forms.CheckedListBox();
             cb.BorderStyle = System.Windows.Forms.BorderStyle.None;

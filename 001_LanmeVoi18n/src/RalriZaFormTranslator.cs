@@ -115,7 +115,7 @@ namespace LanmeVo.i18n
             set
             {
                 // A non-Form value shows a message box and leaves events unhooked. A null value
-                // throws at GetType.
+                // shows nothing.
                 FParentControl = value;
                 
                 // if we've get parent form - let's process events
@@ -132,7 +132,7 @@ namespace LanmeVo.i18n
                     FParentForm.Load += new EventHandler(FParentForm_Load);
                     FParentForm.FormClosed += new FormClosedEventHandler(FParentForm_FormClosed);
                 }
-                else
+                else if (FParentControl != null)
                     MessageBox.Show(string.Format("RalriZaFormStateSaver can work only with Form class or it descedants. It can't work with {0}",
                         FParentControl.GetType().Name));
             }
@@ -195,7 +195,8 @@ namespace LanmeVo.i18n
                                           BindingFlags.NonPublic |
                                           BindingFlags.Instance);
             // Tooltip fields are found by exact type name, so ToolTip subclasses are not matched.
-            // The list is never cleared, so each Load of this form appends its tooltips again.
+            // The list is refilled on each Load, so a tooltip is translated once per pass.
+            FFormToolTips.Clear();
             for (int i = 0; i < fi.Length; i++)
             {
                 if (fi[i].FieldType.FullName.Equals("System.Windows.Forms.ToolTip"))

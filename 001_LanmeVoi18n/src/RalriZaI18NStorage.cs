@@ -140,61 +140,68 @@ namespace LanmeVo.i18n
         internal void Save(string FileName)
         {
             XmlTextWriter xw = new XmlTextWriter(FileName, System.Text.Encoding.UTF8);
-            xw.Formatting = Formatting.Indented;
-            xw.WriteStartDocument(); 
-            xw.WriteComment(" LanmeVo.i18n.NET ");
-            xw.WriteComment(" http://translator-site.example ");
-            xw.WriteStartElement("LANMEVOI18N");
-
-            xw.WriteStartElement("FORMAT");
-            // The "u" format writes local time with a trailing Z, so the stamp is not true UTC.
-            xw.WriteAttributeString("LastSave", DateTime.Now.ToString("u"));
-            xw.WriteAttributeString("FormatVersion", cFormatVersion.ToString());
-            xw.WriteEndElement();
-
-            xw.WriteStartElement("COMMON");
-            if (FEditorMode)
-                xw.WriteAttributeString("BaseLanguage", EditorModeProperties.BaseLanguage.ShortName);
-            else
-                xw.WriteAttributeString("BaseLanguage", RalriZaTranslatorCore.BaseLanguage.ShortName);
-            xw.WriteEndElement();
-
-            xw.WriteStartElement("LANGUAGES");
-            for (int i = 0; i < FStoredLanguages.Count; i++)
+            // The writer is closed even when writing fails, so the file is not left locked.
+            try
             {
-                xw.WriteStartElement("LANGUAGE");
-                xw.WriteAttributeString("ShortName", FStoredLanguages[i].ShortName);
-                xw.WriteEndElement();
-            }
-            xw.WriteEndElement();
+                xw.Formatting = Formatting.Indented;
+                xw.WriteStartDocument(); 
+                xw.WriteComment(" LanmeVo.i18n.NET ");
+                xw.WriteComment(" http://translator-site.example ");
+                xw.WriteStartElement("LANMEVOI18N");
 
-            RalriZaLangString L; int j;
-            xw.WriteStartElement("STRINGS");
-            for (int i = 0; i < StringsIndex.Count; i++)
-                for (j = 0; j < StringsIndex.Values[i].Count; j++)
+                xw.WriteStartElement("FORMAT");
+                // The "u" format marks the time as UTC with a trailing Z, so UTC time is written.
+                xw.WriteAttributeString("LastSave", DateTime.UtcNow.ToString("u"));
+                xw.WriteAttributeString("FormatVersion", cFormatVersion.ToString());
+                xw.WriteEndElement();
+
+                xw.WriteStartElement("COMMON");
+                if (FEditorMode)
+                    xw.WriteAttributeString("BaseLanguage", EditorModeProperties.BaseLanguage.ShortName);
+                else
+                    xw.WriteAttributeString("BaseLanguage", RalriZaTranslatorCore.BaseLanguage.ShortName);
+                xw.WriteEndElement();
+
+                xw.WriteStartElement("LANGUAGES");
+                for (int i = 0; i < FStoredLanguages.Count; i++)
                 {
-                    L = StringsIndex.Values[i][j];
-                    xw.WriteStartElement("STRING");
-                    xw.WriteAttributeString("BaseString", L.BaseString);
-                    for (int k = 0; k < L.LangStrings.Count; k++)
-                    {
-                        // Only translations for languages listed in FStoredLanguages are written;
-                        // others held in memory are dropped from the file.
-                        if (FStoredLanguages.Contains(L.LangStrings.Keys[k]))
-                        {
-                            xw.WriteStartElement("LANGSTRING");
-                            xw.WriteAttributeString("Lang", L.LangStrings.Keys[k].ShortName);
-                            xw.WriteAttributeString("String", L.LangStrings.Values[k]);
-                            xw.WriteEndElement();
-                        }
-                    }
+                    xw.WriteStartElement("LANGUAGE");
+                    xw.WriteAttributeString("ShortName", FStoredLanguages[i].ShortName);
                     xw.WriteEndElement();
                 }
-            xw.WriteEndElement();
+                xw.WriteEndElement();
 
-            xw.WriteEndElement();
-            xw.Flush();
-            xw.Close();
+                RalriZaLangString L; int j;
+                xw.WriteStartElement("STRINGS");
+                for (int i = 0; i < StringsIndex.Count; i++)
+                    for (j = 0; j < StringsIndex.Values[i].Count; j++)
+                    {
+                        L = StringsIndex.Values[i][j];
+                        xw.WriteStartElement("STRING");
+                        xw.WriteAttributeString("BaseString", L.BaseString);
+                        for (int k = 0; k < L.LangStrings.Count; k++)
+                        {
+                            // Only translations for languages listed in FStoredLanguages are written;
+                            // others held in memory are dropped from the file.
+                            if (FStoredLanguages.Contains(L.LangStrings.Keys[k]))
+                            {
+                                xw.WriteStartElement("LANGSTRING");
+                                xw.WriteAttributeString("Lang", L.LangStrings.Keys[k].ShortName);
+                                xw.WriteAttributeString("String", L.LangStrings.Values[k]);
+                                xw.WriteEndElement();
+                            }
+                        }
+                        xw.WriteEndElement();
+                    }
+                xw.WriteEndElement();
+
+                xw.WriteEndElement();
+                xw.Flush();
+            }
+            finally
+            {
+                xw.Close();
+            }
         }
 
         internal void Load(string aFileName)

@@ -35,8 +35,8 @@ namespace LanmeVo.i18n
 
             if (frmsvr == null)
             {
-                // Without the service the editor returns null, not the old value.
-                return null;
+                // Without the service the old value is kept.
+                return value;
             }
             System.Windows.Forms.ListBox cb = new System.Windows.Forms.ListBox();
             cb.BorderStyle = System.Windows.Forms.BorderStyle.None;

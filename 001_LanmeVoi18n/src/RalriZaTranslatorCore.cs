@@ -191,20 +191,22 @@ namespace LanmeVo.i18n
                 string[] LanguageCodes = value.Split(',');
 
 
-                // Everything is disabled before any code is checked. A bad code throws part way
-                // through, leaving the earlier codes enabled and the base language not re-enabled.
+                // Every code is checked before anything is disabled, so a bad code throws with the
+                // enabled languages left as they were.
+                RalriZaLanguage[] Languages = new RalriZaLanguage[LanguageCodes.Length];
+                for (int i = 0; i < LanguageCodes.Length; i++)
+                {
+                    Languages[i] = LanguageByShortName(LanguageCodes[i].Trim());
+                    if (Languages[i] == null)
+                        throw new ExceptionRalriZaI18N(string.Format("Wrong language short name: '{0}'",
+                             LanguageCodes[i]));
+                }
+
                 for (int i = 0; i < FLanguagesList.Count; i++)
                     FLanguagesList[i].SetEnabled(false);
 
-                for (int i = 0; i < LanguageCodes.Length; i++)
-                {
-                    RalriZaLanguage Language = LanguageByShortName(LanguageCodes[i].Trim());
-                    if (Language == null)
-                        throw new ExceptionRalriZaI18N(string.Format("Wrong language short name: '{0}'",
-                             LanguageCodes[i]));
-
-                    Language.SetEnabled(true);
-                }
+                for (int i = 0; i < Languages.Length; i++)
+                    Languages[i].SetEnabled(true);
 
                 // указатель на базовый язык обязательно нужно сделать enabled
                 FBaseLanguage.SetEnabled(true);
