@@ -151,7 +151,7 @@ namespace LanmeVo.i18n
             // when it is not null.
             StringBuilder StrBuilder = new StringBuilder();
             StrBuilder.AppendFormat("[{0}] {1}", ShortName, FEnglishName);
-            if ((FNationalName != null))
+            if (FNationalName != null)
                 StrBuilder.AppendFormat(" ({0})", FNationalName);
             FFullName = StrBuilder.ToString();
         }

@@ -44,9 +44,9 @@ namespace LanmeVo.i18n
             // Only enabled languages are offered. ListBox.Items implements IList, so the core can
             // fill it directly.
             RalriZaTranslatorCore.FillEnabledLanguagesList(cb.Items);
-            cb.SelectedIndexChanged += new EventHandler(cb_Click);
+            cb.SelectedIndexChanged += new EventHandler(cb_SelectedIndexChanged);
             // Blocks until the dropdown closes. Picking an item closes it at once through
-            // cb_Click.
+            // cb_SelectedIndexChanged.
             frmsvr.DropDownControl(cb);
             frmsvr = null;
 
@@ -60,7 +60,7 @@ namespace LanmeVo.i18n
         }
 
 
-        private void cb_Click(object sender, EventArgs e)
+        private void cb_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (frmsvr != null)
                 frmsvr.CloseDropDown();

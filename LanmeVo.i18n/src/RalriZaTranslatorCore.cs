@@ -382,10 +382,10 @@ namespace LanmeVo.i18n
 
             // Input is only upper-cased, not trimmed; callers trim. "en-us" matches, but "en_us"
             // does not. An unknown name returns null rather than throwing.
-            string FullName = aShortName.ToUpper();
+            string ShortName = aShortName.ToUpper();
 
             for (int i = 0; i < LanguagesList.Count; i++)
-                if (LanguagesList[i].ShortName == FullName)
+                if (LanguagesList[i].ShortName == ShortName)
                     return LanguagesList[i];
 
             return null;
